@@ -1,0 +1,7 @@
+namespace SpecFlowTfsLinker.Cleaner
+{
+    public interface ICleaner
+    {
+        string Clean(string statement);
+    }
+}

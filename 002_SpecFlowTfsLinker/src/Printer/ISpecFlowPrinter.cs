@@ -1,0 +1,7 @@
+namespace SpecFlowTfsLinker.Printer
+{
+    public interface ISpecFlowPrinter
+    {
+        string Print();
+    }
+}
