@@ -29,18 +29,17 @@ namespace SpecFlowTfsConnector
             // An empty query result gives an empty list, not null.
             var userStories = new List<UserStory>();
             WorkItemCollection usCollection = Connector.GetUserStories(projectName);
-            var builder = UserStory.Builder;
-            GetUserStory(usCollection, builder, userStories);
+            GetUserStory(usCollection, userStories);
             return userStories;
         }
 
-        private static void GetUserStory(WorkItemCollection usCollection, UserStory.UsBuilder builder,
-                                         ICollection<UserStory> userStories)
+        private static void GetUserStory(WorkItemCollection usCollection, ICollection<UserStory> userStories)
         {
-            // One builder is reused for every story, so whatever Build leaves behind, such as
-            // earlier test cases, may carry into the next story.
+            // Each work item gets its own builder, so every story is its own object holding only
+            // its own test cases.
             foreach (WorkItem item in usCollection)
             {
+                var builder = UserStory.Builder;
                 builder.Id(item.Id);
                 builder.Title(item.Title);
                 builder.Description(item.Description);
