@@ -39,7 +39,6 @@ namespace Microsoft.VisualStudio.TextTemplating.VSHost
         /// </summary>
         public string ProcessTemplate(string inputFile, string content, ITextTemplatingCallback callback)
         {
-            Errors.Clear();
             var result = ProcessTemplateAsync(inputFile, content, inputFile).GetAwaiter().GetResult();
             if (callback != null)
             {
