@@ -1,3 +1,5 @@
+using SpecFlowTfsLinker.Entities;
+using SpecFlowTfsLinker.Parser;
 using SpecFlowTfsLinker.Printer;
 using SpecFlowTfsLinker.SpecFlowFile;
 using Xunit;
@@ -42,6 +44,14 @@ namespace SpecFlowTfsLinker.Tests
                          "[Then(@\"he is refused\")]\npublic void TestCase_2_Then_6()" + body +
                          "}\n}\n", text);
             Assert.Equal("SpecFlow_42.cs", new StepDefinitionFile(us).FileName);
+
+            // Punctuation in the title and a lone quote in a step still give code that compiles.
+            var odd = UserStory.Builder.Id(7).Title("Bob's e-book").Description("A reader reads")
+                .AddTestCase(TestCaseParser.Create("Big screen", "Given a 12\" screen\nWhen he reads\nThen he is glad"))
+                .Build();
+            var oddText = new StepDefinitionPrinter(odd).Print();
+            Assert.Contains("public class Bob_s_e_book" + System.Environment.NewLine, oddText);
+            Assert.Contains("[Given(@\"a 12\"\" screen\")]", oddText);
         }
     }
 }

@@ -123,15 +123,14 @@ namespace Microsoft.SpecFlowTfsLinker_Extension
         }
 
         /// <summary>
-        /// Returns true when no story should be used. A null DialogResult, a window closed without
-        /// a result, always counts as cancelled. Otherwise the selection is used if the dialog
-        /// returned true or a story is selected.
+        /// Returns true when no story should be used. Only OK gives a true DialogResult; a window
+        /// closed any other way counts as cancelled, and so does OK with no story selected.
         /// </summary>
         static bool UiIsClosedWithoutSelectedItem(UserStorySelector ui)
         {
             bool? dialogResult = ui.DialogResult;
             if (dialogResult != null)
-                return !(ui.DialogResult == true) && ui.Model.SelectedUserStory == null;
+                return !(ui.DialogResult == true) || ui.Model.SelectedUserStory == null;
             return true;
         }
 

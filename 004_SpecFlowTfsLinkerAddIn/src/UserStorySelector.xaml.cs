@@ -38,12 +38,12 @@ namespace SpecFlowTfsLinkerAddIn {
         public readonly UserStorySelectorModel Model;
 
         /// <summary>
-        /// Only closes the window; callers read Model.SelectedUserStory afterwards, which holds
-        /// whatever the list had selected, possibly null.
+        /// OK: a true DialogResult closes the window; callers then read Model.SelectedUserStory,
+        /// which holds whatever the list had selected, possibly null.
         /// </summary>
         private void Button_Click(object sender, RoutedEventArgs e)
         {
-            this.Close();
+            this.DialogResult = true;
         }
     }
 }

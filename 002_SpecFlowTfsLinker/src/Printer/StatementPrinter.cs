@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using Common.ParameterLocator;
 using SpecFlowTfsLinker.Entities;
 using SpecFlowTfsLinker.Parser;
@@ -52,10 +53,9 @@ namespace SpecFlowTfsLinker.Printer
                     _parameteredStatement =
                         StatementTools.TransformStatementToStatementWithParameter(_statement, Parameters);
                 }
-                // string.Replace does literal matching, so these slash-delimited patterns only
-                // change text that contains them verbatim.
-                return _parameteredStatement.Replace("/^[\\s]{2,}/", " ").Replace("/^[\\s]+/", "").Replace("/[\\s]+$/",
-                                                                                                           "");
+                // Leading and trailing whitespace is trimmed off.
+                return Regex.Replace(Regex.Replace(Regex.Replace(_parameteredStatement, "^[\\s]{2,}", " "), "^[\\s]+", ""),
+                                     "[\\s]+$", "");
             }
         }
 

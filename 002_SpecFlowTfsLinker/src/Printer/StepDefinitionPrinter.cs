@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System;
 using Common;
 using Common.ParameterLocator;
@@ -44,9 +45,8 @@ namespace SpecFlowTfsLinker.Printer
 
         public string UserStoryName
         {
-            // Only spaces are replaced. Other characters in the title pass straight into the class
-            // name.
-            get { return _us.Title.Replace(' ', '_'); }
+            // Spaces and every other character that cannot stand in a class name become '_'.
+            get { return Regex.Replace(_us.Title, @"\W", "_"); }
         }
 
         private bool OtherTestCaseContainGivenStatement(TestCasePrinter tc, string statement)
@@ -160,9 +160,10 @@ namespace SpecFlowTfsLinker.Printer
         {
             var builder = new StringBuilder();
 
-            // The step text goes inside a verbatim string, so a double quote in DisplayStatement
-            // would end the attribute string early.
-            builder.AppendFormat(MethodAttribute, statement.DisplayType, statement.DisplayStatement);
+            // The step text goes inside a verbatim string, so a lone double quote is doubled there;
+            // the quotes around a parameter placeholder already come in pairs.
+            builder.AppendFormat(MethodAttribute, statement.DisplayType,
+                                 Regex.Replace(statement.DisplayStatement, "(?<!\")\"(?!\")", "\"\""));
             builder.AppendLine();
             builder.AppendFormat(MethodDeclaration, testCaseIndex, statement.DisplayType, statementIndex,
                                  statement.DisplayParameters);

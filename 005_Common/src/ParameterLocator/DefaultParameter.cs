@@ -19,39 +19,39 @@ namespace Common.ParameterLocator
                 {
                     new ReplaceElement
                     {
-                        // Each From is a single char with a code in the 130 to 148 range, mapped
-                        // to a plain quote, double quote or three dots.
-                        From = ((char) 130).ToString(),
+                        // Each From is a single typographic quote or ellipsis (codes 130 to 148 in
+                        // Windows-1252), mapped to a plain quote, double quote or three dots.
+                        From = ((char) 0x201A).ToString(),
                         To = @"'"
                     },
                     new ReplaceElement
                     {
-                        From = ((char) 132).ToString(),
+                        From = ((char) 0x201E).ToString(),
                         To = @""""
                     },
                     new ReplaceElement
                     {
-                        From = ((char) 133).ToString(),
+                        From = ((char) 0x2026).ToString(),
                         To = @"..."
                     },
                     new ReplaceElement
                     {
-                        From = ((char) 145).ToString(),
+                        From = ((char) 0x2018).ToString(),
                         To = @"'"
                     },
                     new ReplaceElement
                     {
-                        From = ((char) 146).ToString(),
+                        From = ((char) 0x2019).ToString(),
                         To = @"'"
                     },
                     new ReplaceElement
                     {
-                        From = ((char) 147).ToString(),
+                        From = ((char) 0x201C).ToString(),
                         To = @""""
                     },
                     new ReplaceElement
                     {
-                        From = ((char) 148).ToString(),
+                        From = ((char) 0x201D).ToString(),
                         To = @""""
                     }
                 };
