@@ -49,8 +49,8 @@ namespace SpecFlowTfsLinker.Tests
             var odd = UserStory.Builder.Id(7).Title("Bob's e-book").Description("A reader reads")
                 .AddTestCase(TestCaseParser.Create("Big screen", "Given a 12\" screen\nWhen he reads\nThen he is glad"))
                 .Build();
-            var oddText = new StepDefinitionPrinter(odd).Print();
-            Assert.Contains("public class Bob_s_e_book" + System.Environment.NewLine, oddText);
+            var oddText = new StepDefinitionPrinter(odd).Print().Replace("\r\n", "\n");
+            Assert.Contains("public class Bob_s_e_book\n", oddText);
             Assert.Contains("[Given(@\"a 12\"\" screen\")]", oddText);
         }
     }

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using System.Text.RegularExpressions;
 using Common.ParameterLocator;
 using SpecFlowTfsLinker.Entities;
 using SpecFlowTfsLinker.Parser;
@@ -54,8 +53,7 @@ namespace SpecFlowTfsLinker.Printer
                         StatementTools.TransformStatementToStatementWithParameter(_statement, Parameters);
                 }
                 // Leading and trailing whitespace is trimmed off.
-                return Regex.Replace(Regex.Replace(Regex.Replace(_parameteredStatement, "^[\\s]{2,}", " "), "^[\\s]+", ""),
-                                     "[\\s]+$", "");
+                return _parameteredStatement.Trim();
             }
         }
 
