@@ -47,15 +47,15 @@ namespace SpecFlowTfsLinker.Printer
         /// The first step of the group takes the group keyword, and each later step is written with
         /// And.
         /// </summary>
-        private static string DisplayStatementList(List<Statement> statement, StatementType type)
+        private static string DisplayStatementList(List<Statement> statements, StatementType type)
         {
             var builder = new StringBuilder();
-            statement.ForEach(
+            statements.ForEach(
                 currentStatement =>
                     {
                         // The check compares references, so the same Statement instance appearing
                         // twice would also be written with the group keyword.
-                        if (currentStatement == statement.First())
+                        if (currentStatement == statements.First())
                         {
                             builder.AppendLine(type + " " + currentStatement.Value);
                         }

@@ -128,7 +128,7 @@ namespace SpecFlowTfsLinker.Printer
                                       int index = indexTestCase;
                                       testCase.GivenWhenThen.ForEach(statement =>
                                                                          {
-                                                                             builder.AppendLine(DisPlayMethod(index,
+                                                                             builder.AppendLine(DisplayMethod(index,
                                                                                                               indexStatement,
                                                                                                               statement));
                                                                              indexStatement++;
@@ -156,7 +156,7 @@ namespace SpecFlowTfsLinker.Printer
             get { return "public class " + UserStoryName; }
         }
 
-        public static string DisPlayMethod(int testCaseIndex, int statementIndex, StatementPrinter statement)
+        public static string DisplayMethod(int testCaseIndex, int statementIndex, StatementPrinter statement)
         {
             var builder = new StringBuilder();
 
