@@ -47,8 +47,7 @@ namespace SpecFlowTfsConnector
         public WorkItemCollection GetUserStories(string projectName)
         {
             var project = GetProject(projectName);
-            var userStories = project.Store.Query(GetUserStoryQuery(projectName));
-            return userStories;
+            return project.Store.Query(GetUserStoryQuery(projectName));
         }
 
         #endregion methods
@@ -58,8 +57,7 @@ namespace SpecFlowTfsConnector
         public ProjectCollection GetProjects()
         {
             WorkItemStore workItemStore = _tfsServer.GetService<WorkItemStore>();
-            ProjectCollection projects = workItemStore.Projects;
-            return projects;
+            return workItemStore.Projects;
         }
 
         private Project GetProject(string projectName)
@@ -68,8 +66,7 @@ namespace SpecFlowTfsConnector
             // name raises the resource message instead of the indexer's error.
             if (IsExistingProject(projectName))
             {
-                var project = GetProjects()[projectName];
-                return project;
+                return GetProjects()[projectName];
             }
             throw new Exception(String.Format(Resource.PROJECT_NOT_DECLARED_IN_TFS, projectName));
         }
@@ -83,8 +80,7 @@ namespace SpecFlowTfsConnector
 
         private bool IsExistingProject(string projectName)
         {
-            var isExistingProject = GetProjects().Contains(projectName);
-            return isExistingProject;
+            return GetProjects().Contains(projectName);
         }
 
         public static List<WorkItem> GetLinkedItem(WorkItem item)
@@ -92,8 +88,7 @@ namespace SpecFlowTfsConnector
             if (item == null) { throw new ArgumentNullException(Resource.TFS_ITEM_CANNOT_BE_NULL); }
             // Each link costs its own GetWorkItem round trip, and an item with no links gives an
             // empty list.
-            List<WorkItem> linkedItems = item.WorkItemLinks.Cast<WorkItemLink>().Select(itemLink => item.Store.GetWorkItem(itemLink.TargetId)).ToList();
-            return linkedItems;
+            return item.WorkItemLinks.Cast<WorkItemLink>().Select(itemLink => item.Store.GetWorkItem(itemLink.TargetId)).ToList();
         }
 
         #endregion

@@ -13,8 +13,7 @@ namespace SpecFlowTfsLinker.Cleaner
         /// </summary>
         protected static string DeleteWhiteSpace(string statement)
         {
-            statement = statement.Trim();
-            return statement;
+            return statement.Trim();
         }
     }
 }

@@ -83,8 +83,7 @@ namespace SpecFlowTfsLinker.Entities
             int a;
             // Only text that int.TryParse accepts becomes int. Example: "42" and "-3" become int,
             // while "4.5" and anything above Int32.MaxValue become string.
-            Type type = (int.TryParse(Parameter, out a)) ? typeof (int) : typeof (string);
-            return type;
+            return (int.TryParse(Parameter, out a)) ? typeof (int) : typeof (string);
         }
     }
 }
