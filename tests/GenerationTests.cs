@@ -12,7 +12,7 @@ using Xunit;
 namespace SpecFlowTfsLinker.Tests
 {
     /// <summary>
-    /// Job 9: generation into the project or folder selected in Solution Explorer.
+    /// Generation into the project or folder selected in Solution Explorer.
     /// </summary>
     public class GenerationTests : IDisposable
     {

@@ -9,7 +9,7 @@ using Xunit;
 namespace SpecFlowTfsLinker.Tests
 {
     /// <summary>
-    /// Jobs 1 and 2: the package sited by its host, its menu command and its options page.
+    /// The package sited by its host, its menu command and its options page.
     /// </summary>
     public class PackageTests
     {

@@ -9,7 +9,7 @@ using Xunit;
 namespace SpecFlowTfsLinker.Tests
 {
     /// <summary>
-    /// Job 6: test case parsing and the builders' rules.
+    /// Test case parsing and the builders' rules.
     /// </summary>
     public class ParsingTests
     {

@@ -7,7 +7,7 @@ using Xunit;
 namespace SpecFlowTfsLinker.Tests
 {
     /// <summary>
-    /// Jobs 7 and 8: the feature text and the step definitions of a story.
+    /// The feature text and the step definitions of a story.
     /// </summary>
     public class PrintingTests
     {

@@ -11,7 +11,7 @@ using Xunit;
 namespace SpecFlowTfsLinker.Tests
 {
     /// <summary>
-    /// Jobs 5 and 4: the TFS connection and the user story selector model, over a small
+    /// The TFS connection and the user story selector model, over a small
     /// collection file.
     /// </summary>
     public class TfsTests : IDisposable
