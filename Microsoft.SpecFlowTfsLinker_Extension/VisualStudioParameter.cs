@@ -27,8 +27,8 @@ namespace Microsoft.SpecFlowTfsLinker_Extension
         string _regexCleanStatement = DefaultParameter.RegexCleanStatement;
         string _regexFindStatement = DefaultParameter.RegexFindStatement;
         /// <summary>
-        /// The default list object itself is assigned here, not a copy, so edits to this list also
-        /// change the list held by DefaultParameter.
+        /// DefaultParameter builds a new list on every read, so edits to this list leave the
+        /// defaults as they are.
         /// </summary>
         List<ReplaceElement> _textReplacement = DefaultParameter.TextReplacement;
 

@@ -89,7 +89,7 @@ namespace Common.ParameterLocator
 
         public static string FolderName
         {
-            // {0} is filled in to name the generated folder, e.g. "Order" gives "SpecFlow_Order".
+            // {0} takes the user story's id to name the generated folder, e.g. 42 gives "SpecFlow_42".
             get { return "SpecFlow_{0}"; }
         }
 

@@ -17,9 +17,9 @@ namespace SpecFlowTfsLinker.Tools
             string transformedStatment = statement.Value;
             parameters.ForEach(parameter =>
                                    {
-                                       // The search text is the quote-stripped form, so a quoted
-                                       // token only matches if the statement text also lacks those
-                                       // quotes.
+                                       // The search text is the quote-stripped form, so the quotes
+                                       // of a quoted value stay in the statement, around the
+                                       // placeholder.
                                        transformedStatment = transformedStatment.Replace(parameter.Parameter,
                                                                                          parameter.DisplayValue);
                                    });
